@@ -5,9 +5,7 @@ using System.Threading.Tasks;
 using System.Windows.Forms;
 using System.Drawing.Drawing2D;
 using KCsplit;
-using TabControlEx;
 using ObveZa.app;
-using Microsoft.Reporting.WinForms;
 using System.Resources;
 
 namespace ObveZa
@@ -419,6 +417,8 @@ namespace ObveZa
                             int index = 0;
                             foreach (CMeterAttrib info in Cinf.MeterAttibList)
                             {
+                                // Channel 2 has no panel here: skip it so index stays in step.
+                                if (info.Channel == 2) continue;
                                 if (token.WaitHandle.WaitOne(250))//等待250ms后继续执行
                                 {
                                     return;//如果取消请求则退出
@@ -487,6 +487,8 @@ namespace ObveZa
                             int index = 0;
                             foreach (CMeterAttrib info in Cinf.MeterAttibList)
                             {
+                                // Channel 2 has no panel here: skip it so index stays in step.
+                                if (info.Channel == 2) continue;
                                 if (token.WaitHandle.WaitOne(250))//等待250ms后继续执行
                                 {
                                     return;//如果取消请求则退出
@@ -588,7 +590,7 @@ namespace ObveZa
         void FShow_meter_MeterEditEvent(object sender, KCsplit.Meter_EventArgs e)
         {
             _stopMonitor(true);
-            FSet_meter _Fset = new FSet_meter(e.m_Addr, e.m_Channel);
+            FSet_MeterTable _Fset = new FSet_MeterTable(e.m_Addr, e.m_Channel);
             _Fset.ShowDialog();
             _stopMonitor(false);
         }
