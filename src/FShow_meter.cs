@@ -356,6 +356,8 @@ namespace ObveZa
                             int index = 0;
                             foreach (CMeterAttrib info in Cinf.MeterAttibList)
                             {
+                                // Channel 2 has no panel here: skip it so index stays in step.
+                                if (info.Channel == 2) continue;
                                 if (token.WaitHandle.WaitOne(250))//等待250ms后继续执行
                                 {
                                     return;//如果取消请求则退出
@@ -487,8 +489,6 @@ namespace ObveZa
                             int index = 0;
                             foreach (CMeterAttrib info in Cinf.MeterAttibList)
                             {
-                                // Channel 2 has no panel here: skip it so index stays in step.
-                                if (info.Channel == 2) continue;
                                 if (token.WaitHandle.WaitOne(250))//等待250ms后继续执行
                                 {
                                     return;//如果取消请求则退出

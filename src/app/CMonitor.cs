@@ -4,8 +4,8 @@ namespace ObveZa.app
     using System.Threading;
 
     /// <summary>
-    /// Polls every entry of Cinf.MeterAttibList while Cinf.onworking is true, and reports each
-    /// alarm bit that turns on through Warm on the thread that called Start.
+    /// Polls every entry of Cinf.MeterAttibList while monitoring runs (Cinf.onworking), and reports
+    /// each alarm bit that turns on through Warm on the thread that called Start.
     /// </summary>
     public class CMonitor
     {
