@@ -65,13 +65,13 @@ namespace ObveZa
             if(dataGridView1.Columns[e.ColumnIndex].Name=="ButtonRead")
             {
                 dataGridView1.Rows[e.RowIndex].Cells["ParaMenu_Caption1"].Value = "Reading";
-                // The grid row index is used as the DataTable row index. This holds only while the
-                // grid shows dtmac in its own order.
-                SendByte(int.Parse(dtmac.Rows[e.RowIndex]["ParaMenu_Cmd16H"].ToString()), e.RowIndex);
+                // The grid row's own DataTable row, which keeps its command code when the grid is
+                // sorted.
+                SendByte(int.Parse(((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row["ParaMenu_Cmd16H"].ToString()), e.RowIndex);
                 return;
             }
             if (dataGridView1.Columns[e.ColumnIndex].Name == "ButtonWrite")
-            { wirtePv(int.Parse(dtmac.Rows[e.RowIndex]["ParaMenu_Cmd16H"].ToString()), e.RowIndex); }
+            { wirtePv(int.Parse(((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row["ParaMenu_Cmd16H"].ToString()), e.RowIndex); }
         }
         private void SendByte(int idexcmd, int idex)
         {
@@ -86,7 +86,7 @@ namespace ObveZa
             }
             // A Dot value of "1" divides msv by the decimal position. For example, pdidx 2 with
             // msv 1234 gives "12.34". Any pdidx above 2 divides by 1000.
-            if( dtmac.Rows[idex]["ParaMenu_Dot"].ToString()=="1")
+            if( ((DataRowView)dataGridView1.Rows[idex].DataBoundItem).Row["ParaMenu_Dot"].ToString()=="1")
             {
                 switch(pdidx)
                 {
@@ -104,17 +104,21 @@ namespace ObveZa
         {
             float ParaMax = 0;
             float Value = 0;
-            float.TryParse(dtmac.Rows[idex]["ParaMenu_Max"].ToString(),out ParaMax);
-            float.TryParse(dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value.ToString(), out Value);
-            // A limit of 0, or one that fails to parse, skips that check. Text that fails to parse
-            // is checked as 0. Limits are compared with the unscaled value.
+            float.TryParse(((DataRowView)dataGridView1.Rows[idex].DataBoundItem).Row["ParaMenu_Max"].ToString(),out ParaMax);
+            if (!float.TryParse(dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value.ToString(), out Value))
+            {
+                CMessageBox.ShowMsg("The parameter is not a number", MessageBoxIcon.Error);
+                return;
+            }
+            // A limit of 0, or one that fails to parse, skips that check. Limits are compared with
+            // the unscaled value.
             if (Value > ParaMax&&ParaMax!=0)
             {
                 CMessageBox.ShowMsg(string.Format("The parameter cannot be bigger than{0}",ParaMax), MessageBoxIcon.Error);
                
                 return;
             }
-            float.TryParse(dtmac.Rows[idex]["ParaMenu_Min"].ToString(), out ParaMax);
+            float.TryParse(((DataRowView)dataGridView1.Rows[idex].DataBoundItem).Row["ParaMenu_Min"].ToString(), out ParaMax);
             if (Value <ParaMax&& ParaMax != 0)
             {
                 CMessageBox.ShowMsg(string.Format("The parameter cannot be smaller than{0}",ParaMax), MessageBoxIcon.Error);
@@ -123,7 +127,7 @@ namespace ObveZa
             }
             // The inverse of the read scaling. For example, pdidx 1 with 12.3 gives 123. Other
             // pdidx values leave the value as typed.
-            if (dtmac.Rows[idex]["ParaMenu_Dot"].ToString()== "1")
+            if (((DataRowView)dataGridView1.Rows[idex].DataBoundItem).Row["ParaMenu_Dot"].ToString()== "1")
             {
                 switch (pdidx)
                 {

@@ -608,6 +608,7 @@ namespace ObveZa
             {
                 Application.DoEvents();
             }
+            tokenSource.Dispose();
         }
 
          public void GetWarm(int addr,int channel, string mesg)

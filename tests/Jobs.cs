@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
 using System.Drawing;
 using System.Linq;
 using System.Windows.Forms;
@@ -69,6 +70,9 @@ public class Jobs
                 Assert.Equal(new[] { "SV", "ALM1 limit", "ALM2 limit", "Communication address" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value));
                 Ui.Click(grid, 2, 1);
                 Assert.Equal("10", grid.Rows[1].Cells[1].Value);
+                grid.Sort(grid.Columns["Para_Cmd16H"], ListSortDirection.Descending);
+                Ui.Click(grid, 2, 0);
+                Assert.Equal("1", grid.Rows[0].Cells[1].Value.ToString());
             });
             Assert.True(Cinf.onworking);
         });
@@ -86,6 +90,8 @@ public class Jobs
                 Assert.Equal(new[] { "The parameter cannot be bigger than500" }, Ui.Messages(() => Ui.Click(grid, 3, 0)));
                 grid.Rows[0].Cells[1].Value = "-60";
                 Assert.Equal(new[] { "The parameter cannot be smaller than-50" }, Ui.Messages(() => Ui.Click(grid, 3, 0)));
+                grid.Rows[0].Cells[1].Value = "ERROR";
+                Assert.Equal(new[] { "The parameter is not a number" }, Ui.Messages(() => Ui.Click(grid, 3, 0)));
                 Assert.Equal(300, Ui.Register(1, 1));
                 grid.Rows[0].Cells[1].Value = "25.5";
                 Assert.Equal(new[] { "Write-in complete" }, Ui.Messages(() => Ui.Click(grid, 3, 0)));
@@ -141,7 +147,8 @@ public class Jobs
         CMess first = new CMess { id = 1, dateTime = noon };
         Assert.True(first.Equals(new CMess { id = 1, dateTime = noon.AddSeconds(30) }));
         Assert.False(first.Equals(new CMess { id = 1, dateTime = noon.AddSeconds(90) }));
-        Assert.True(first.Equals(new CMess { id = 1, dateTime = noon.AddHours(-1) }));
+        Assert.False(first.Equals(new CMess { id = 1, dateTime = noon.AddHours(-1) }));
+        Assert.True(new CMess { id = 1, dateTime = noon.AddSeconds(30) }.Equals(first));
         Assert.False(first.Equals(new CMess { id = 2, dateTime = noon }));
     }
 }

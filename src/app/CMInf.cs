@@ -108,10 +108,8 @@ namespace ObveZa.app
             CMess t = obj as CMess;
             if (t != null && t.id == this.id)
             {
-                // The difference is signed. With this at second 0, another at second 30 is equal
-                // and one at second 90 is not, while any earlier one is equal. So a.Equals(b) can
-                // differ from b.Equals(a).
-                if ((t.dateTime - this.dateTime).TotalMinutes<1)
+                // Equal when the two are less than a minute apart, either way round.
+                if (Math.Abs((t.dateTime - this.dateTime).TotalMinutes)<1)
                     return true;
             }
             return false;
