@@ -77,9 +77,9 @@ namespace ObveZa
         {
             CMeterAttrib attribMeter = Serialhandle.Read(m_addr, idexcmd);
             if (attribMeter == null) { dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = "NULL"; ; return; }
-            // PvType codes below 100 show the enum itself. The "F" enum format prints its name,
+            // PvType codes below NUMB show the enum itself. The "F" enum format prints its name,
             // not msv.
-            if ((int)attribMeter.PVIsNum<100)
+            if (attribMeter.PVIsNum<PvType.NUMB)
             {
                 dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = attribMeter.PVIsNum.ToString("F");
                 return;

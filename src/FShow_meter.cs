@@ -133,12 +133,12 @@ namespace ObveZa
                                 }
                                 try
                                 {
-                                    // A PVIsNum below 100 is shown as it is, in place of the
-                                    // reading. From 100 up, Pv is shown with meterPD digits after
+                                    // A PVIsNum below NUMB is shown as it is, in place of the
+                                    // reading. From NUMB up, Pv is shown with meterPD digits after
                                     // the point: 0 gives f0, 1 gives f1, 2 gives f2 and any other
                                     // value gives f3. With Pv 23.456 and meterPD 1, the text is
                                     // "23.5" followed by the unit.
-                                    if ((int)info.PVIsNum < 100)
+                                    if (info.PVIsNum < PvType.NUMB)
                                     {
                                         alMeter[index].SetPvSv(string.Format("{0} {1}", info.PVIsNum, info.Unit), info.malm1, info.malm2, info.malm3, info.malm4, info.malm5, info.malm6, info.malm7, info.malm8);
                                     }
@@ -207,7 +207,7 @@ namespace ObveZa
                                 }
                                 try
                                 {
-                                    if ((int)info.PVIsNum < 100)
+                                    if (info.PVIsNum < PvType.NUMB)
                                     {
                                         // While no reading is shown, the output state is passed as
                                         // 0 rather than info.mout.
@@ -278,7 +278,7 @@ namespace ObveZa
                                 }
                                 try
                                 {
-                                    if ((int)info.PVIsNum < 100)
+                                    if (info.PVIsNum < PvType.NUMB)
                                     {
                                         // Without a reading, all three value fields show the same
                                         // PVIsNum text.
@@ -364,7 +364,7 @@ namespace ObveZa
                                 }
                                 try
                                 {
-                                    if ((int)info.PVIsNum < 100)
+                                    if (info.PVIsNum < PvType.NUMB)
                                     {
                                         // While no reading is shown, the output state is passed as
                                         // 0.
@@ -427,7 +427,7 @@ namespace ObveZa
                                 }
                                 try
                                 {
-                                    if ((int)info.PVIsNum < 100)
+                                    if (info.PVIsNum < PvType.NUMB)
                                     {
                                         // The setpoint uses default formatting here, not the one
                                         // decimal that KCMTH uses.
@@ -495,7 +495,7 @@ namespace ObveZa
                                 }
                                 try
                                 {
-                                    if ((int)info.PVIsNum < 100)
+                                    if (info.PVIsNum < PvType.NUMB)
                                     {
                                         // While no reading is shown, the output state is passed as
                                         // 0.
