@@ -22,7 +22,7 @@ namespace ObveZa
         /// parameter rows ordered by command code, fills the header labels and opens the port. It
         /// needs the controls made by InitializeComponent.
         /// </summary>
-        private void intipages()
+        private void initpages()
         {
             tc=new CancellationTokenSource();
             tk = tc.Token;
@@ -40,9 +40,9 @@ namespace ObveZa
             m_channel = channel;
             // First throws if no meter in the list has this address and channel. pdidx is that
             // meter's decimal position and scales values both ways.
-            pdidx=Cinf.MeterAttibList.First(r => r.Addr == m_addr & r.Channel == m_channel).meterPD;
+            pdidx=Cinf.MeterAttribList.First(r => r.Addr == m_addr & r.Channel == m_channel).meterPD;
             InitializeComponent();
-            intipages();
+            initpages();
         }
 
         private void FSet_MeterTable_FormClosing(object sender, FormClosingEventArgs e)
@@ -71,7 +71,7 @@ namespace ObveZa
                 return;
             }
             if (dataGridView1.Columns[e.ColumnIndex].Name == "ButtonWrite")
-            { wirtePv(int.Parse(((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row["ParaMenu_Cmd16H"].ToString()), e.RowIndex); }
+            { writePv(int.Parse(((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row["ParaMenu_Cmd16H"].ToString()), e.RowIndex); }
         }
         private void SendByte(int idexcmd, int idex)
         {
@@ -100,7 +100,7 @@ namespace ObveZa
             else
                dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = attribMeter.msv;
         }
-        private void wirtePv(int idexcmd, int idex)
+        private void writePv(int idexcmd, int idex)
         {
             float ParaMax = 0;
             float Value = 0;

@@ -27,7 +27,7 @@ namespace ObveZa
         /// an address share one parent. A child's key is the entry's position in LMeterAddr (0, 1,
         /// 2 …), not its channel number.
         /// </summary>
-        private void intitreeview(List<CMeterAttrib> LMeterAddr)
+        private void inittreeview(List<CMeterAttrib> LMeterAddr)
         {
             int k = 0;
             treeView1.Nodes.Clear();
@@ -94,7 +94,7 @@ namespace ObveZa
             {
                 case METERID.KCM8GT:
                     alMeter = new List<Meter3>();
-                    foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                    foreach (CMeterAttrib info in Cinf.MeterAttribList)
                     {
                         Meter3 mc = new Meter3(info.Addr,info.Channel, Cinf.MaxPrgMn, info.Uname);
                         mc.Meter3EditEvent += new EventHandler<KCsplit.Meter_EventArgs>(FShow_meter_MeterEditEvent);
@@ -117,10 +117,10 @@ namespace ObveZa
                                 continue;
                             }
 
-                            // index follows the order of Cinf.MeterAttibList, so alMeter must hold
+                            // index follows the order of Cinf.MeterAttribList, so alMeter must hold
                             // its panels in that same order, as the loop above builds them.
                             int index = 0;
-                            foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                            foreach (CMeterAttrib info in Cinf.MeterAttribList)
                             {
                                 // Each entry waits 250 ms before its panel is updated, so one full
                                 // pass over N entries takes about N × 250 ms. With 8 entries, each
@@ -176,11 +176,11 @@ namespace ObveZa
 
                     }, token, TaskCreationOptions.LongRunning);
                     m_Task.Start();
-                    intitreeview(Cinf.MeterAttibList);
+                    inittreeview(Cinf.MeterAttribList);
                     break;
                 case METERID.KCM8:
                     gzMeter = new List<Meter2>();
-                    foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                    foreach (CMeterAttrib info in Cinf.MeterAttribList)
                     {
                         Meter2 mc = new Meter2(info.Addr, info.Channel, Cinf.MaxPrgMn, info.Uname);
                         mc.Meter2EditEvent += new EventHandler<KCsplit.Meter_EventArgs>(FShow_meter_MeterEditEvent);
@@ -199,7 +199,7 @@ namespace ObveZa
                             }
 
                             int index = 0;
-                            foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                            foreach (CMeterAttrib info in Cinf.MeterAttribList)
                             {
                                 if (token.WaitHandle.WaitOne(250))//等待250ms后继续执行
                                 {
@@ -247,11 +247,11 @@ namespace ObveZa
 
                     }, token, TaskCreationOptions.LongRunning);
                     m_Task.Start();
-                    intitreeview(Cinf.MeterAttibList);
+                    inittreeview(Cinf.MeterAttribList);
                     break;
                 case METERID.KCMXM2:
                     xmMeter = new List<Meter4>();
-                    foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                    foreach (CMeterAttrib info in Cinf.MeterAttribList)
                     {
                         Meter4 mc = new Meter4(info.Addr, info.Channel, Cinf.MaxPrgMn, info.Uname);
                         mc.Meter3EditEvent += new EventHandler<KCsplit.Meter_EventArgs>(FShow_meter_MeterEditEvent);
@@ -270,7 +270,7 @@ namespace ObveZa
                             }
 
                             int index = 0;
-                            foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                            foreach (CMeterAttrib info in Cinf.MeterAttribList)
                             {
                                 if (token.WaitHandle.WaitOne(250))//等待250ms后继续执行
                                 {
@@ -320,14 +320,14 @@ namespace ObveZa
 
                     }, token, TaskCreationOptions.LongRunning);
                     m_Task.Start();
-                    intitreeview(Cinf.MeterAttibList);
+                    inittreeview(Cinf.MeterAttribList);
                     break;
                 case METERID.KCMTH:
                     thMeter = new List<Meter5>();
-                    foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                    foreach (CMeterAttrib info in Cinf.MeterAttribList)
                     {
                         // Entries with Channel 2 get no panel, so thMeter can hold fewer panels
-                        // than there are entries in Cinf.MeterAttibList.
+                        // than there are entries in Cinf.MeterAttribList.
                         if (info.Channel != 2)
                         {
                             Meter5 mc = new Meter5(info.Addr, info.Channel, Cinf.MaxPrgMn, info.Uname);
@@ -354,7 +354,7 @@ namespace ObveZa
                             }
 
                             int index = 0;
-                            foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                            foreach (CMeterAttrib info in Cinf.MeterAttribList)
                             {
                                 // Channel 2 has no panel here: skip it so index stays in step.
                                 if (info.Channel == 2) continue;
@@ -388,11 +388,11 @@ namespace ObveZa
 
                     }, token, TaskCreationOptions.LongRunning);
                     m_Task.Start();
-                    intitreeview(Cinf.MeterAttibList);
+                    inittreeview(Cinf.MeterAttribList);
                     break;
                 case METERID.KCM8HD:
                     hdMeter = new List<Meter6>();
-                    foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                    foreach (CMeterAttrib info in Cinf.MeterAttribList)
                     {
                         // As with KCMTH, entries with Channel 2 get no panel.
                         if (info.Channel != 2)
@@ -417,7 +417,7 @@ namespace ObveZa
                             }
 
                             int index = 0;
-                            foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                            foreach (CMeterAttrib info in Cinf.MeterAttribList)
                             {
                                 // Channel 2 has no panel here: skip it so index stays in step.
                                 if (info.Channel == 2) continue;
@@ -463,12 +463,12 @@ namespace ObveZa
 
                     }, token, TaskCreationOptions.LongRunning);
                     m_Task.Start();
-                    intitreeview(Cinf.MeterAttibList);
+                    inittreeview(Cinf.MeterAttribList);
                     break;
                 default:
                    
                     myMeter = new List<Meter>();
-                    foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                    foreach (CMeterAttrib info in Cinf.MeterAttribList)
                     {
                         Meter mc = new Meter(info.Addr, info.Channel, Cinf.MaxPrgMn, info.Uname);
                         mc.MeterEditEvent += new EventHandler<KCsplit.Meter_EventArgs>(FShow_meter_MeterEditEvent);
@@ -487,7 +487,7 @@ namespace ObveZa
                             }
 
                             int index = 0;
-                            foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                            foreach (CMeterAttrib info in Cinf.MeterAttribList)
                             {
                                 if (token.WaitHandle.WaitOne(250))//等待250ms后继续执行
                                 {
@@ -539,7 +539,7 @@ namespace ObveZa
 
                     }, token, TaskCreationOptions.LongRunning);
                     m_Task.Start();
-                    intitreeview(Cinf.MeterAttibList);
+                    inittreeview(Cinf.MeterAttribList);
                     break;
             }
         }

@@ -21,7 +21,7 @@ public class Jobs
         {
             Assert.Equal(METERID.KCM9, Cinf.MeterID);
             Assert.True(Cinf.MaxPrgMn);
-            Assert.Equal(new[] { "1#1 1", "1#2 2", "2#1 0" }, Cinf.MeterAttibList.Select(m => string.Format("{0}#{1} {2}", m.Addr, m.Channel, m.meterPD)));
+            Assert.Equal(new[] { "1#1 1", "1#2 2", "2#1 0" }, Cinf.MeterAttribList.Select(m => string.Format("{0}#{1} {2}", m.Addr, m.Channel, m.meterPD)));
             Assert.Equal("Model:KCM9", Ui.Find<Label>(form, "lmeterName").Text);
             Assert.All(Ui.Panels(form), p => Assert.IsType<Meter>(p));
             Assert.Equal(3, Ui.Panels(form).Count);
@@ -34,7 +34,7 @@ public class Jobs
     [Fact]
     public void Panels_show_the_meters_values_by_each_entrys_dot_and_timeout_for_an_absent_meter()
     {
-        Ui.WithScreen(() => Cinf.MeterAttibList = Cinf.MeterAttibList.Concat(new[] { new CMeterAttrib(9, 1, "V", "Absent") }).ToList(), (form, monitor) =>
+        Ui.WithScreen(() => Cinf.MeterAttribList = Cinf.MeterAttribList.Concat(new[] { new CMeterAttrib(9, 1, "V", "Absent") }).ToList(), (form, monitor) =>
         {
             List<MeterPanel> panels = Ui.Panels(form);
             Ui.Until(() => panels[3].Controls["pv"].Text == "TIMEOUT V" && panels[2].Controls["pv"].Text == "101 kPa");

@@ -17,7 +17,7 @@ public class Rules
     static void WithDialog(int meterPD, Action<DataGridView> act)
     {
         Cinf.Load();
-        Cinf.MeterAttibList[0].meterPD = meterPD;
+        Cinf.MeterAttribList[0].meterPD = meterPD;
         using (FSet_MeterTable dialog = new FSet_MeterTable(1, 1))
         {
             dialog.Show();
@@ -105,7 +105,7 @@ public class Rules
     {
         Ui.WithScreen(() => { }, (form, monitor) =>
         {
-            CMeterAttrib oven = Cinf.MeterAttibList[0];
+            CMeterAttrib oven = Cinf.MeterAttribList[0];
             Ui.Until(() => oven.PVIsNum == PvType.NUMB);
             monitor.stopMonitor(true);
             Assert.False(Cinf.onworking);

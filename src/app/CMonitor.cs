@@ -4,7 +4,7 @@ namespace ObveZa.app
     using System.Threading;
 
     /// <summary>
-    /// Polls every entry of Cinf.MeterAttibList while monitoring runs (Cinf.onworking), and reports
+    /// Polls every entry of Cinf.MeterAttribList while monitoring runs (Cinf.onworking), and reports
     /// each alarm bit that turns on through Warm on the thread that called Start.
     /// </summary>
     public class CMonitor
@@ -51,7 +51,7 @@ namespace ObveZa.app
         {
             while (true)
             {
-                foreach (CMeterAttrib info in Cinf.MeterAttibList)
+                foreach (CMeterAttrib info in Cinf.MeterAttribList)
                 {
                     lock (sync)
                     {

@@ -16,7 +16,7 @@ namespace ObveZa.app
         /// The operator's right to change meter settings.
         /// </summary>
         public static bool MaxPrgMn { get; set; }
-        public static List<CMeterAttrib> MeterAttibList { get; set; }
+        public static List<CMeterAttrib> MeterAttribList { get; set; }
         /// <summary>
         /// True while the monitor polls the meters.
         /// </summary>
@@ -26,12 +26,12 @@ namespace ObveZa.app
         {
             MeterID = (METERID)Enum.Parse(typeof(METERID), ConfigurationManager.AppSettings["MeterID"]);
             MaxPrgMn = bool.Parse(ConfigurationManager.AppSettings["MaxPrgMn"]);
-            MeterAttibList = new List<CMeterAttrib>();
+            MeterAttribList = new List<CMeterAttrib>();
             foreach (DataRow row in new Cdata().bddata("select * from METERLIST order by Addr, Channel").Rows)
             {
                 CMeterAttrib info = new CMeterAttrib(Convert.ToInt32(row["Addr"]), Convert.ToInt32(row["Channel"]), row["Unit"].ToString(), row["Uname"].ToString());
                 info.meterPD = Convert.ToInt32(row["Dot"]);
-                MeterAttibList.Add(info);
+                MeterAttribList.Add(info);
             }
         }
     }
