@@ -67,67 +67,67 @@ namespace ObveZa
                 dataGridView1.Rows[e.RowIndex].Cells["ParaMenu_Caption1"].Value = "Reading";
                 // The grid row's own DataTable row, which keeps its command code when the grid is
                 // sorted.
-                SendByte(int.Parse(((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row["ParaMenu_Cmd16H"].ToString()), e.RowIndex);
+                readPv(int.Parse(((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row["ParaMenu_Cmd16H"].ToString()), e.RowIndex);
                 return;
             }
             if (dataGridView1.Columns[e.ColumnIndex].Name == "ButtonWrite")
             { writePv(int.Parse(((DataRowView)dataGridView1.Rows[e.RowIndex].DataBoundItem).Row["ParaMenu_Cmd16H"].ToString()), e.RowIndex); }
         }
-        private void SendByte(int idexcmd, int idex)
+        private void readPv(int cmd, int rowindex)
         {
-            CMeterAttrib attribMeter = Serialhandle.Read(m_addr, idexcmd);
-            if (attribMeter == null) { dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = "NULL"; ; return; }
+            CMeterAttrib attribMeter = Serialhandle.Read(m_addr, cmd);
+            if (attribMeter == null) { dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value = "NULL"; return; }
             // PvType codes below NUMB show the enum itself. The "F" enum format prints its name,
             // not msv.
             if (attribMeter.PVIsNum<PvType.NUMB)
             {
-                dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = attribMeter.PVIsNum.ToString("F");
+                dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value = attribMeter.PVIsNum.ToString("F");
                 return;
             }
             // A Dot value of "1" divides msv by the decimal position. For example, pdidx 2 with
             // msv 1234 gives "12.34". Any pdidx above 2 divides by 1000.
-            if( ((DataRowView)dataGridView1.Rows[idex].DataBoundItem).Row["ParaMenu_Dot"].ToString()=="1")
+            if( ((DataRowView)dataGridView1.Rows[rowindex].DataBoundItem).Row["ParaMenu_Dot"].ToString()=="1")
             {
                 switch(pdidx)
                 {
-                    case 0: dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = attribMeter.msv.ToString(); break;
-                    case 1: dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = (attribMeter.msv / 10f).ToString(); break;
-                    case 2: dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = (attribMeter.msv / 100f).ToString(); break;
+                    case 0: dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value = attribMeter.msv.ToString(); break;
+                    case 1: dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value = (attribMeter.msv / 10f).ToString(); break;
+                    case 2: dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value = (attribMeter.msv / 100f).ToString(); break;
                     default:
-                        dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = (attribMeter.msv / 1000f).ToString(); break;
+                        dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value = (attribMeter.msv / 1000f).ToString(); break;
                 }
             }
             else
-               dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value = attribMeter.msv;
+               dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value = attribMeter.msv;
         }
-        private void writePv(int idexcmd, int idex)
+        private void writePv(int cmd, int rowindex)
         {
-            float ParaMax = 0;
+            float ParaLimit = 0;
             float Value = 0;
-            float.TryParse(((DataRowView)dataGridView1.Rows[idex].DataBoundItem).Row["ParaMenu_Max"].ToString(),out ParaMax);
-            if (!float.TryParse(dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value.ToString(), out Value))
+            float.TryParse(((DataRowView)dataGridView1.Rows[rowindex].DataBoundItem).Row["ParaMenu_Max"].ToString(),out ParaLimit);
+            if (!float.TryParse(dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value.ToString(), out Value))
             {
                 CMessageBox.ShowMsg("The parameter is not a number", MessageBoxIcon.Error);
                 return;
             }
             // A limit of 0, or one that fails to parse, skips that check. Limits are compared with
             // the unscaled value.
-            if (Value > ParaMax&&ParaMax!=0)
+            if (Value > ParaLimit&&ParaLimit!=0)
             {
-                CMessageBox.ShowMsg(string.Format("The parameter cannot be bigger than{0}",ParaMax), MessageBoxIcon.Error);
+                CMessageBox.ShowMsg(string.Format("The parameter cannot be bigger than{0}",ParaLimit), MessageBoxIcon.Error);
                
                 return;
             }
-            float.TryParse(((DataRowView)dataGridView1.Rows[idex].DataBoundItem).Row["ParaMenu_Min"].ToString(), out ParaMax);
-            if (Value <ParaMax&& ParaMax != 0)
+            float.TryParse(((DataRowView)dataGridView1.Rows[rowindex].DataBoundItem).Row["ParaMenu_Min"].ToString(), out ParaLimit);
+            if (Value <ParaLimit&& ParaLimit != 0)
             {
-                CMessageBox.ShowMsg(string.Format("The parameter cannot be smaller than{0}",ParaMax), MessageBoxIcon.Error);
+                CMessageBox.ShowMsg(string.Format("The parameter cannot be smaller than{0}",ParaLimit), MessageBoxIcon.Error);
               
                 return;
             }
             // The inverse of the read scaling. For example, pdidx 1 with 12.3 gives 123. Other
             // pdidx values leave the value as typed.
-            if (((DataRowView)dataGridView1.Rows[idex].DataBoundItem).Row["ParaMenu_Dot"].ToString()== "1")
+            if (((DataRowView)dataGridView1.Rows[rowindex].DataBoundItem).Row["ParaMenu_Dot"].ToString()== "1")
             {
                 switch (pdidx)
                 {
@@ -140,15 +140,15 @@ namespace ObveZa
                 // 1235.
                 Value = float.Parse(Value.ToString("0"));
             // The typed text comes back after the write, whether it succeeded or failed.
-            string t=dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value.ToString();
-            dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value =  "Writing...";//自定义显示文本;
+            string typed=dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value.ToString();
+            dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value =  "Writing...";//自定义显示文本;
 
-                if (Serialhandle.Write(m_addr, idexcmd, Convert.ToInt32(Value)))
+                if (Serialhandle.Write(m_addr, cmd, Convert.ToInt32(Value)))
                 {
                     CMessageBox.ShowMsg("Write-in complete", MessageBoxIcon.Information);
                 }
                 else { CMessageBox.ShowMsg("Writing to the meter fails", MessageBoxIcon.Error); }
-            dataGridView1.Rows[idex].Cells["ParaMenu_Caption1"].Value =  t ;
+            dataGridView1.Rows[rowindex].Cells["ParaMenu_Caption1"].Value =  typed ;
             
       
         }

@@ -21,9 +21,9 @@ namespace ObveZa.app
             {
                 lock (create)
                 {
-                    bool created = File.Exists(file);
+                    bool exists = File.Exists(file);
                     connection.Open();
-                    if (!created)
+                    if (!exists)
                     {
                         using (SqliteCommand script = new SqliteCommand(File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "meter.sql")), connection))
                             script.ExecuteNonQuery();
