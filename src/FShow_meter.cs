@@ -590,8 +590,7 @@ namespace ObveZa
         void FShow_meter_MeterEditEvent(object sender, KCsplit.Meter_EventArgs e)
         {
             _stopMonitor(true);
-            FSet_MeterTable _Fset = new FSet_MeterTable(e.m_Addr, e.m_Channel);
-            _Fset.ShowDialog();
+            new FSet_MeterTable(e.m_Addr, e.m_Channel).ShowDialog();
             _stopMonitor(false);
         }
 
